@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using VkontakteMusic.Parsers;
+using System.Web;
+
+namespace VkontakteMusic.Data
+{
+	public class Song
+	{
+		public string Name;
+		public string Url;
+		public int AlbumID;
+
+		public static List<Song> ParseSongsPost(string page)
+		{
+			var result = new List<Song>();
+
+			string startStr = "[[";
+			int startIndex = page.IndexOf(startStr);
+			if (startIndex == -1)
+				return result;
+			startIndex += startStr.Length;
+			int endIndex = page.IndexOf("]]", startIndex);
+			if (endIndex == -1)
+				return result;
+
+			string flat = page.Substring(startIndex, endIndex - startIndex);
+
+			foreach (string tempBlock in TextParseTools.Split(flat, new string[] { "[", "]" }, "'", false))
+			{
+				string[] tempblock = TextParseTools.Split(tempBlock, new string[] { "," }, "'", false);
+				if (tempblock.Length < 9)
+					continue;
+				var song = new Song();
+				song.Url = TextParseTools.RemoveStartEndChars(tempblock[2]);
+				song.Name = HttpUtility.HtmlDecode(TextParseTools.RemoveStartEndChars(tempblock[5]) + " - " + TextParseTools.RemoveStartEndChars(tempblock[6]));
+				int.TryParse(TextParseTools.RemoveStartEndChars(tempblock[8]), out song.AlbumID);
+				result.Add(song);
+			}
+
+			return result;
+		}
+	}
+}

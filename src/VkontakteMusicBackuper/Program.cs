@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Net;
+using VkontakteMusic.Parsers;
+
+namespace VkontakteMusic
+{
+	public class Program
+	{
+		public static void Main(string[] args)
+		{
+			var albums = DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
+			var state = new DownloadState();
+			foreach (var album in albums)
+				state.TotalCount += album.Songs.Count;
+			var client = new WebClient();
+			client.DownloadProgressChanged += (sender, e) => state.SongPercent = e.ProgressPercentage;
+			foreach (var album in albums)
+			{
+				Directory.CreateDirectory(album.Name);
+				foreach (var song in album.Songs)
+				{
+					state.index++;
+					state.SongName = song.Name;
+					client.DownloadFileTaskAsync(song.Url, Path.Combine(album.Name, song.Name + ".mp3")).Wait();
+					Console.WriteLine($"{state.index}/{state.TotalCount} {state.SongName} {state.SongPercent}%");
+				}
+			}
+		}
+	}
+}
