@@ -10,7 +10,7 @@ public class BackuperTests
 		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
 		var song = Path.GetFullPath("song");
 		File.WriteAllText(song, "sound");
-		File.WriteAllText("page", "[['','','" + song + "','','','A &amp; B','C','','12'],['','','" + song + "','','','D','E, F','','']]\"albums\":{\"12\":{\"id\":\"12\",\"title\":\"R &amp; R\"}}");
+		File.WriteAllText("page", "[[,,'" + song + "',,,'A &amp; B','C',,'1'],[,,'" + song + "',,,'D','E, F',,'']]\"albums\":{\"1\":{\"id\":\"1\",\"title\":\"R &amp; R\"}}");
 		Program.Main(new[] { "page" });
 		Assert.Equal("sound", File.ReadAllText("R & R/A & B - C.mp3"));
 		Assert.Equal("sound", File.ReadAllText("Unsorted/D - E, F.mp3"));

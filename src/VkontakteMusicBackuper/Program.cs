@@ -1,14 +1,21 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading;
 using VkontakteMusic.Parsers;
 
 namespace VkontakteMusic
 {
-	public class Program
+	public class Program : SynchronizationContext
 	{
+		public override void Post(SendOrPostCallback d, object state)
+		{
+			d(state);
+		}
+
 		public static void Main(string[] args)
 		{
+			SetSynchronizationContext(new Program());
 			var albums = DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
 			var state = new DownloadState();
 			foreach (var album in albums)
@@ -22,7 +29,7 @@ namespace VkontakteMusic
 				{
 					state.index++;
 					state.SongName = song.Name;
-					client.DownloadFileTaskAsync(song.Url, Path.Combine(album.Name, song.Name + ".mp3")).Wait();
+					client.DownloadFileTaskAsync(song.Url, album.Name + "/" + song.Name + ".mp3").Wait();
 					Console.WriteLine($"{state.index}/{state.TotalCount} {state.SongName} {state.SongPercent}%");
 				}
 			}

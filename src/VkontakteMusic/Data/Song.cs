@@ -14,11 +14,10 @@ namespace VkontakteMusic.Data
 		{
 			var result = new List<Song>();
 
-			string startStr = "[[";
-			int startIndex = page.IndexOf(startStr);
+			int startIndex = page.IndexOf("[[");
 			if (startIndex == -1)
 				return result;
-			startIndex += startStr.Length;
+			startIndex += 2;
 			int endIndex = page.IndexOf("]]", startIndex);
 			if (endIndex == -1)
 				return result;

@@ -13,16 +13,15 @@ namespace VkontakteMusic.Parsers
 			{
 				if (string.Compare(text, i, quote, 0, quote.Length, ignoreCase) == 0)
 					inQuote = !inQuote;
-				else if (!inQuote)
-					foreach (string separator in separators)
-					{
-						if (string.Compare(text, i, separator, 0, separator.Length, ignoreCase) != 0)
-							continue;
-						result.Add(text.Substring(start, i - start));
-						start = i + separator.Length;
-						i = start - 1;
-						break;
-					}
+				foreach (string separator in separators)
+				{
+					if (inQuote || string.Compare(text, i, separator, 0, separator.Length, ignoreCase) != 0)
+						continue;
+					result.Add(text.Substring(start, i - start));
+					start = i + separator.Length;
+					i = start - 1;
+					break;
+				}
 			}
 			result.Add(text.Substring(start));
 			return result.ToArray();
