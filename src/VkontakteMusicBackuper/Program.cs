@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Threading;
-using VkontakteMusic.Parsers;
 
 namespace VkontakteMusic
 {
@@ -16,11 +14,11 @@ namespace VkontakteMusic
 		public static void Main(string[] args)
 		{
 			SetSynchronizationContext(new Program());
-			var albums = DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
+			var albums = Parsers.DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
 			var state = new DownloadState();
 			foreach (var album in albums)
 				state.TotalCount += album.Songs.Count;
-			var client = new WebClient();
+			var client = new System.Net.WebClient();
 			client.DownloadProgressChanged += (sender, e) => state.SongPercent = e.ProgressPercentage;
 			foreach (var album in albums)
 			{
@@ -29,7 +27,7 @@ namespace VkontakteMusic
 				{
 					state.index++;
 					state.SongName = song.Name;
-					client.DownloadFileTaskAsync(song.Url, album.Name + "/" + song.Name + ".mp3").Wait();
+					client.DownloadFileTaskAsync(song.Url, album.Name + "/" + string.Join("_", song.Name.Split(Path.GetInvalidFileNameChars())) + ".mp3").Wait();
 					Console.WriteLine($"{state.index}/{state.TotalCount} {state.SongName} {state.SongPercent}%");
 				}
 			}
