@@ -1,4 +1,5 @@
 using System.IO;
+using VkontakteMusic;
 using Xunit;
 
 public class BackuperTests
@@ -10,7 +11,7 @@ public class BackuperTests
 		var song = Path.GetFullPath("song");
 		File.WriteAllText(song, "sound");
 		File.WriteAllText("page", "[[,,'" + song + "',,,'A &amp; B','C',,'1'],[,,'" + song + "',,,'D','E,/F',,'']]\"albums\":{\"1\":{\"id\":\"1\",\"title\":\"R &amp; R\"}}");
-		VkontakteMusic.Program.Main(new[] { "page" });
+		Program.Main(new[] { "page" });
 		Assert.Equal("sound", File.ReadAllText("R & R/A & B - C.mp3"));
 		Assert.Equal("sound", File.ReadAllText("Unsorted/D - E,_F.mp3"));
 	}

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Threading;
+using VkontakteMusic.Parsers;
 
 namespace VkontakteMusic
 {
@@ -14,11 +16,11 @@ namespace VkontakteMusic
 		public static void Main(string[] args)
 		{
 			SetSynchronizationContext(new Program());
-			var albums = Parsers.DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
+			var albums = DataParser.ParseAlbumWithSongs(File.ReadAllText(args[0]));
 			var state = new DownloadState();
 			foreach (var album in albums)
 				state.TotalCount += album.Songs.Count;
-			var client = new System.Net.WebClient();
+			var client = new WebClient();
 			client.DownloadProgressChanged += (sender, e) => state.SongPercent = e.ProgressPercentage;
 			foreach (var album in albums)
 			{

@@ -19,8 +19,6 @@ namespace VkontakteMusic.Parsers
 						continue;
 					result.Add(text.Substring(start, i - start));
 					start = i + separator.Length;
-					i = start - 1;
-					break;
 				}
 			}
 			result.Add(text.Substring(start));
