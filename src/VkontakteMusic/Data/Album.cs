@@ -70,17 +70,17 @@ namespace VkontakteMusic.Data
 			string flat = page.Substring(startIndex, endIndex - startIndex);
 
 
-			foreach (string tempBlock in TextParseTools.Split(flat, new string[] { "{", "}" }, "\"", false))
+			foreach (string block in TextParseTools.Split(flat, new string[] { "{", "}" }, "\"", false))
 			{
-				string[] tempblock = TextParseTools.Split(tempBlock, new string[] { ",", ":" }, "\"", false);
-				if (tempblock.Length <= 3)
+				string[] fields = TextParseTools.Split(block, new string[] { ",", ":" }, "\"", false);
+				if (fields.Length <= 3)
 					continue;
 				var album = new Album();
 				int iValue;
-				if (!int.TryParse(TextParseTools.RemoveStartEndChars(tempblock[1]), out iValue))
+				if (!int.TryParse(TextParseTools.RemoveStartEndChars(fields[1]), out iValue))
 					continue;
 				album.ID = iValue;
-				album.Name = HttpUtility.HtmlDecode(TextParseTools.RemoveStartEndChars(tempblock[3]));
+				album.Name = HttpUtility.HtmlDecode(TextParseTools.RemoveStartEndChars(fields[3]));
 				
 				result.Add(album);
 			}

@@ -24,15 +24,15 @@ namespace VkontakteMusic.Data
 
 			string flat = page.Substring(startIndex, endIndex - startIndex);
 
-			foreach (string tempBlock in TextParseTools.Split(flat, new string[] { "[", "]" }, "'", false))
+			foreach (string block in TextParseTools.Split(flat, new string[] { "[", "]" }, "'", false))
 			{
-				string[] tempblock = TextParseTools.Split(tempBlock, new string[] { "," }, "'", false);
-				if (tempblock.Length < 9)
+				string[] fields = TextParseTools.Split(block, new string[] { "," }, "'", false);
+				if (fields.Length < 9)
 					continue;
 				var song = new Song();
-				song.Url = TextParseTools.RemoveStartEndChars(tempblock[2]);
-				song.Name = HttpUtility.HtmlDecode(TextParseTools.RemoveStartEndChars(tempblock[5]) + " - " + TextParseTools.RemoveStartEndChars(tempblock[6]));
-				int.TryParse(TextParseTools.RemoveStartEndChars(tempblock[8]), out song.AlbumID);
+				song.Url = TextParseTools.RemoveStartEndChars(fields[2]);
+				song.Name = HttpUtility.HtmlDecode(TextParseTools.RemoveStartEndChars(fields[5]) + " - " + TextParseTools.RemoveStartEndChars(fields[6]));
+				int.TryParse(TextParseTools.RemoveStartEndChars(fields[8]), out song.AlbumID);
 				result.Add(song);
 			}
 
