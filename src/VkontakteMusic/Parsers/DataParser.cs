@@ -13,7 +13,7 @@ namespace VkontakteMusic.Parsers
 			albums.Add(new Album { Name = "Unsorted", ID = 0 });
 			foreach (var album in albums)
 			{
-				album.Songs = (from z in songs where z.AlbumID == album.ID select z).ToList();
+				album.Songs = (from song in songs where song.AlbumID == album.ID select song).ToList();
 			}
 			return albums;
 		}
